@@ -1,0 +1,13 @@
+using Ivi.Driver;
+
+namespace Dorletix.DLSeries
+{
+  /// <summary>
+  /// Open-circuit test settings for level B.
+  /// </summary>
+  public interface IDLSeriesLoadingLevelBOpen
+  {
+    double HoldTime
+    { get; set; }
+  }
+}

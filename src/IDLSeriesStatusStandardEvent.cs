@@ -1,0 +1,16 @@
+using MindWorks.Nimbus;
+using Ivi.Driver;
+
+namespace Dorletix.DLSeries
+{
+  public interface IDLSeriesStatusStandardEvent
+  {
+    /// <summary>
+    /// Bits set here choose which event register flags are enabled.
+    /// </summary>
+    short EnableRegister
+    { get; set; }
+    StandardEventStatusFlags EventRegister
+    { get; }
+  }
+}
