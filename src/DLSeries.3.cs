@@ -14,7 +14,7 @@ namespace Dorletix.DLSeries
 		/// so "CC,0.5,CC=2;CV,1,CV=12" yields two entries. Any level other than A queries level B.
 		/// </summary>
 		List<ArbitraryEntry> QueryArbitraryEntriesCore(LoadingLevel level) {
-			IO.FormattedIO.PrintfAndFlush("SOUR:LVL" + (level == LoadingLevel.A ? "A" : "B") + ":ARB?\n");
+			IO.FormattedIO.PrintfAndFlush("SOUR:LVL" + (level == LoadingLevel.LevelA ? "A" : "B") + ":ARB?\n");
 			string responseString = IO.FormattedIO.ReadLine();
 			// Empty pieces are dropped, so an empty reply gives an empty list and a trailing ';'
 			// adds no entry.

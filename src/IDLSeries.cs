@@ -4,7 +4,7 @@ namespace Dorletix.DLSeries
     /// Provides full remote access to a Dorletix DL215 Electronic Load instrument and direct
     /// access to the underlying measurement and control instrumentation.
     /// </summary>
-    public interface IDLSeries
+    public partial interface IDLSeries
     {
         /// <summary>
         /// Gets load system interface

@@ -3,7 +3,7 @@ namespace Dorletix.DLSeries
     /// <summary>
     /// The two ports have identical members but separate interface types.
     /// </summary>
-    public interface IDLSeriesDigital
+    public partial interface IDLSeriesDigital
     {
         /// <summary>
         /// Gets the digital port one interface

@@ -3,7 +3,7 @@ namespace Dorletix.DLSeries
     /// <summary>
     /// Level is read-only, while State can be set. Both use DigitalOutputLevel.
     /// </summary>
-    public interface IDLSeriesDigitalPort1
+    public partial interface IDLSeriesDigitalPort1
     {
         /// <summary>
         /// Gets or sets the mode

@@ -3,7 +3,7 @@ namespace Dorletix.DLSeries
     /// <summary>
     /// Level is read-only, while State can be set. Both use DigitalOutputLevel.
     /// </summary>
-    public interface IDLSeriesDigitalPort2
+    public partial interface IDLSeriesDigitalPort2
     {
         /// <summary>
         /// Gets or sets the mode

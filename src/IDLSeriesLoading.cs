@@ -7,7 +7,7 @@ namespace Dorletix.DLSeries
     /// VoltageTripLevel, Method and RhfFactor sit outside both levels. Setting VoltageTripLevel or
     /// RhfFactor out of range throws NimbusRangeException.
     /// </summary>
-    public interface IDLSeriesLoading
+    public partial interface IDLSeriesLoading
     {
         /// <summary>
         /// Get/set the voltage trip level

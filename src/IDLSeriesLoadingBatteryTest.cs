@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
     /// TimeLimit takes whole numbers only, while Voltage is fractional. Both throw
     /// NimbusRangeException when set out of range.
     /// </summary>
-    public interface IDLSeriesLoadingBatteryTest
+    public partial interface IDLSeriesLoadingBatteryTest
     {
         /// <summary>
         /// Gets or sets battery test enabled.

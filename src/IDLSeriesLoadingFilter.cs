@@ -7,7 +7,7 @@ namespace Dorletix.DLSeries
     /// own Enabled flag, so setting a value does not switch it on. Setting any of the four values
     /// out of range throws NimbusRangeException.
     /// </summary>
-    public interface IDLSeriesLoadingFilter
+    public partial interface IDLSeriesLoadingFilter
     {
         /// <summary>
         /// Gets or sets filalling current filter.

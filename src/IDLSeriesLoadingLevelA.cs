@@ -4,7 +4,7 @@ namespace Dorletix.DLSeries
     /// This mirrors IDLSeriesLoadingLevelB member for member, so changes here belong there too.
     /// Mode uses LoadingLevelMode, whose simulated default for level B is Basic.
     /// </summary>
-    public interface IDLSeriesLoadingLevelA
+    public partial interface IDLSeriesLoadingLevelA
     {
         /// <summary>
         /// Gets or sets loadinglevel.mode.

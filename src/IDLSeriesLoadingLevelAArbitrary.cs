@@ -7,7 +7,7 @@ namespace Dorletix.DLSeries
     /// voltage and current separately. Both append methods throw NimbusException when the
     /// instrument reports an error.
     /// </summary>
-    public interface IDLSeriesLoadingLevelAArbitrary
+    public partial interface IDLSeriesLoadingLevelAArbitrary
     {
         /// <summary>
         /// Gets arbitrary loading entrycount.

@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
     /// Every limit is paired with its own Enabled flag, so setting a limit does not switch it on.
     /// Setting any numeric limit or HoldTime out of range throws NimbusRangeException.
     /// </summary>
-    public interface IDLSeriesLoadingLevelABasic
+    public partial interface IDLSeriesLoadingLevelABasic
     {
         /// <summary>
         /// Gets or sets basic resistance limit.

@@ -8,7 +8,7 @@ namespace Dorletix.DLSeries
     /// NimbusRangeException for an out-of-range value. This mirrors the level B OCP interface
     /// member for member.
     /// </summary>
-    public interface IDLSeriesLoadingLevelAOCP
+    public partial interface IDLSeriesLoadingLevelAOCP
     {
         /// <summary>
         /// Gets or sets OCP end.

@@ -7,7 +7,7 @@ namespace Dorletix.DLSeries
     /// Mode uses SweepRunMode. Every setter can throw NimbusException if the instrument rejects the
     /// value, and all but Mode can throw NimbusRangeException.
     /// </summary>
-    public interface IDLSeriesLoadingLevelAOPP
+    public partial interface IDLSeriesLoadingLevelAOPP
     {
         /// <summary>
         /// Gets or sets OPP end.

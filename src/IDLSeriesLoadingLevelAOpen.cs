@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
     /// <summary>
     /// HoldTime throws NimbusRangeException when set out of range.
     /// </summary>
-    public interface IDLSeriesLoadingLevelAOpen
+    public partial interface IDLSeriesLoadingLevelAOpen
     {
         /// <summary>
         /// Gets or sets timeout.

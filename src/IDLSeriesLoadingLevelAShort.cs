@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
     /// <summary>
     /// HoldTime throws NimbusRangeException when set out of range.
     /// </summary>
-    public interface IDLSeriesLoadingLevelAShort
+    public partial interface IDLSeriesLoadingLevelAShort
     {
         /// <summary>
         /// Gets or sets timeout.

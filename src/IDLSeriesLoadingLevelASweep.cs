@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
     /// Mode uses SweepMode, unlike the OCP and OPP groups, which use SweepRunMode. Steps takes
     /// whole numbers only. All numeric setters throw NimbusRangeException when out of range.
     /// </summary>
-    public interface IDLSeriesLoadingLevelASweep
+    public partial interface IDLSeriesLoadingLevelASweep
     {
         /// <summary>
         /// Gets or sets sweep dwell.

@@ -7,7 +7,7 @@ namespace Dorletix.DLSeries
     /// TableEntry overloads forward to the voltage/current overloads. Simulated appends are not
     /// kept, so QueryEntries then returns an empty array.
     /// </summary>
-    public interface IDLSeriesLoadingLevelATable
+    public partial interface IDLSeriesLoadingLevelATable
     {
         /// <summary>
         /// Gets or sets timeout.

@@ -4,7 +4,7 @@ namespace Dorletix.DLSeries
     /// In the driver, every group here returns the driver object itself. Mode's simulated default
     /// is Basic.
     /// </summary>
-    public interface IDLSeriesLoadingLevelB
+    public partial interface IDLSeriesLoadingLevelB
     {
         /// <summary>
         /// Gets or sets loadinglevel.mode.

@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
     /// This mirrors the level A arbitrary interface, with only ArbitraryEntry overloads. Both
     /// append methods throw NimbusException when the instrument reports an error.
     /// </summary>
-    public interface IDLSeriesLoadingLevelBArbitrary
+    public partial interface IDLSeriesLoadingLevelBArbitrary
     {
         /// <summary>
         /// Gets arbitrary loading entrycount.

@@ -7,7 +7,7 @@ namespace Dorletix.DLSeries
     /// can throw NimbusException if the instrument rejects the value, and all but Mode can also
     /// throw NimbusRangeException for an out-of-range value.
     /// </summary>
-    public interface IDLSeriesLoadingLevelBOCP
+    public partial interface IDLSeriesLoadingLevelBOCP
     {
         /// <summary>
         /// Gets or sets OCP end.

@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
   /// Settings for the overpower test on level B: a power ramp from Start to End with a voltage trip
   /// limit.
   /// </summary>
-  public interface IDLSeriesLoadingLevelBOPP
+  public partial interface IDLSeriesLoadingLevelBOPP
   {
     double End
     { get; set; }

@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Open-circuit test settings for level B.
   /// </summary>
-  public interface IDLSeriesLoadingLevelBOpen
+  public partial interface IDLSeriesLoadingLevelBOpen
   {
     double HoldTime
     { get; set; }

@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Short-circuit test settings for level B.
   /// </summary>
-  public interface IDLSeriesLoadingLevelBShort
+  public partial interface IDLSeriesLoadingLevelBShort
   {
     double HoldTime
     { get; set; }

@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Sweep settings for level B; Mode decides whether Start and End are currents or powers.
   /// </summary>
-  public interface IDLSeriesLoadingLevelBSweep
+  public partial interface IDLSeriesLoadingLevelBSweep
   {
     double Dwell
     { get; set; }

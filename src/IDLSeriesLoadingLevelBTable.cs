@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Table settings for level B, built from voltage and current entries.
   /// </summary>
-  public interface IDLSeriesLoadingLevelBTable
+  public partial interface IDLSeriesLoadingLevelBTable
   {
     double HoldTime
     { get; set; }

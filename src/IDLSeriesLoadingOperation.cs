@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Controls and reports the load output state.
   /// </summary>
-  public interface IDLSeriesLoadingOperation
+  public partial interface IDLSeriesLoadingOperation
   {
     void Abort();
     LoadingAlarmStatus AlarmStatus

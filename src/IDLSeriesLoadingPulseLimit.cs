@@ -2,7 +2,7 @@ using Ivi.Driver;
 
 namespace Dorletix.DLSeries
 {
-  public interface IDLSeriesLoadingPulseLimit
+  public partial interface IDLSeriesLoadingPulseLimit
 	{
     bool Enabled
     { get; set; }

@@ -2,7 +2,7 @@ using Ivi.Driver;
 
 namespace Dorletix.DLSeries
 {
-  public interface IDLSeriesLoadingSoftStart
+  public partial interface IDLSeriesLoadingSoftStart
   {
     bool Enabled
     { get; set; }

@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Measurement commands, with per-level queries for pulse, step, OCP and OPP results.
   /// </summary>
-  public interface IDLSeriesMeasurement
+  public partial interface IDLSeriesMeasurement
   {
     void Measure( double timeInterval );
     /// <summary>

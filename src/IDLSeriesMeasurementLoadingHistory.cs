@@ -2,7 +2,7 @@ using System;
 
 namespace Dorletix.DLSeries
 {
-  public interface IDLSeriesMeasurementLoadingHistory
+  public partial interface IDLSeriesMeasurementLoadingHistory
   {
     DateTime End
     { get; }

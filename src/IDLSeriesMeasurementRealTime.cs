@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Single live readings; QueryAll fetches them together in one result.
   /// </summary>
-  public interface IDLSeriesMeasurementRealTime
+  public partial interface IDLSeriesMeasurementRealTime
   {
     double Conductance
     { get; }

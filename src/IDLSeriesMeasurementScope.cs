@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Scope capture control; use Status to see whether a capture has finished and has data.
   /// </summary>
-  public interface IDLSeriesMeasurementScope
+  public partial interface IDLSeriesMeasurementScope
   {
     double Bandwidth
     { get; set; }
@@ -29,7 +29,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Trigger settings; which level fields apply depends on Mode.
   /// </summary>
-  public interface IDLSeriesMeasurementScopeTrigger
+  public partial interface IDLSeriesMeasurementScopeTrigger
     {
     double CurrentLevel
     { get; set; }

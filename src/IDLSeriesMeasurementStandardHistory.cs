@@ -5,7 +5,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// History that the caller starts and stops with StartDataCollection and StopDataCollection.
   /// </summary>
-  public interface IDLSeriesMeasurementStandardHistory
+  public partial interface IDLSeriesMeasurementStandardHistory
   {
     DateTime End
     { get; }

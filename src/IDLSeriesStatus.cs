@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
 	/// <summary>
 	/// Status and synchronisation commands, with access to the event registers and the error queue.
 	/// </summary>
-	public interface IDLSeriesStatus
+	public partial interface IDLSeriesStatus
 	{
 		void Clear();
 		void Preset();

@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
   /// <summary>
   /// Reads and filters the instrument's error queue.
   /// </summary>
-  public interface IDLSeriesStatusErrorQueue
+  public partial interface IDLSeriesStatusErrorQueue
   {
     int Count
     { get; }

@@ -3,7 +3,7 @@ using Ivi.Driver;
 
 namespace Dorletix.DLSeries
 {
-  public interface IDLSeriesStatusStandardEvent
+  public partial interface IDLSeriesStatusStandardEvent
   {
     /// <summary>
     /// Bits set here choose which event register flags are enabled.

@@ -4,7 +4,7 @@ using Ivi.Driver;
 
 namespace Dorletix.DLSeries
 {
-  public interface IDLSeriesStatusStatusByte
+  public partial interface IDLSeriesStatusStatusByte
   {
     /// <summary>
     /// Bits set here choose which status byte flags are enabled.

@@ -6,7 +6,7 @@ namespace Dorletix.DLSeries
 	/// <summary>
 	/// System settings, state storage and raw I/O for the instrument.
 	/// </summary>
-	public interface IDLSeriesSystem
+	public partial interface IDLSeriesSystem
 	{
     PrecisionTimeSpan       IOTimeout
     { get; set; }
