@@ -65,7 +65,7 @@ namespace Dorletix.DLSeries.StandIn
                 {
                     client = listener.AcceptTcpClient();
                 }
-                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException)
                 {
                     return;
                 }

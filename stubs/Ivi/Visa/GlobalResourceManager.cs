@@ -2,7 +2,7 @@
 // connection and ASRL resources over System.IO.Ports.
 namespace Ivi.Visa
 {
-    using System;
+    using System.Net;
     using System.Net.Sockets;
     using System.Text.RegularExpressions;
 
@@ -17,22 +17,14 @@ namespace Ivi.Visa
             Match socket = Regex.Match(resourceName, @"^TCPIP\d*::([^:]+)::(\d+)::SOCKET$", RegexOptions.IgnoreCase);
             if (socket.Success)
             {
-                TcpClient client = new TcpClient();
                 try
                 {
-                    if (!client.ConnectAsync(socket.Groups[1].Value, int.Parse(socket.Groups[2].Value)).Wait(openTimeoutMilliseconds))
-                    {
-                        throw new IOTimeoutException("Timed out connecting to " + resourceName + ".");
-                    }
+                    return new TcpipSocketSession(resourceName, Connect(socket.Groups[1].Value, int.Parse(socket.Groups[2].Value), openTimeoutMilliseconds));
                 }
-                catch (AggregateException e)
+                catch (SocketException e)
                 {
-                    client.Dispose();
-                    throw new VisaException("Cannot open " + resourceName + ": " + e.InnerException.Message);
+                    throw new VisaException("Cannot open " + resourceName + ": " + e.Message);
                 }
-
-                client.NoDelay = true;
-                return new TcpipSocketSession(resourceName, client);
             }
 
             Match serial = Regex.Match(resourceName, @"^ASRL(.+)::INSTR$", RegexOptions.IgnoreCase);
@@ -42,6 +34,40 @@ namespace Ivi.Visa
             }
 
             throw new VisaException("Unsupported resource name: " + resourceName);
+        }
+
+        /// <summary>
+        /// Connects without blocking and waits for the connection on this thread, so that a busy
+        /// thread pool cannot make the open time out.
+        /// </summary>
+        private static Socket Connect(string host, int port, int timeoutMilliseconds)
+        {
+            IPAddress address = Dns.GetHostAddresses(host)[0];
+            Socket socket = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp) { Blocking = false };
+            try
+            {
+                socket.Connect(address, port);
+            }
+            catch (SocketException e) when (e.SocketErrorCode == SocketError.WouldBlock || e.SocketErrorCode == SocketError.InProgress)
+            {
+            }
+
+            if (!socket.Poll(timeoutMilliseconds * 1000, SelectMode.SelectWrite))
+            {
+                socket.Dispose();
+                throw new IOTimeoutException("Timed out connecting to " + host + ":" + port + ".");
+            }
+
+            SocketError error = (SocketError)(int)socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+            if (error != SocketError.Success)
+            {
+                socket.Dispose();
+                throw new SocketException((int)error);
+            }
+
+            socket.Blocking = true;
+            socket.NoDelay = true;
+            return socket;
         }
     }
 }

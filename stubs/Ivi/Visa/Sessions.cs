@@ -166,18 +166,9 @@ namespace Ivi.Visa
 
     internal sealed class TcpipSocketSession : MessageBasedSession, ITcpipSocketSession
     {
-        private readonly TcpClient client;
-
-        internal TcpipSocketSession(string resourceName, TcpClient client)
-            : base(resourceName, client.GetStream())
+        internal TcpipSocketSession(string resourceName, Socket socket)
+            : base(resourceName, new NetworkStream(socket, true))
         {
-            this.client = client;
-        }
-
-        public override void Dispose()
-        {
-            base.Dispose();
-            client.Dispose();
         }
     }
 
