@@ -42,12 +42,12 @@ namespace MindWorks.Nimbus
                 text = text.Substring(0, setup.Index);
             }
 
-            foreach (String option in text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (String option in text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
             {
                 String[] parts = option.Split('=');
                 if (parts.Length != 2)
                 {
-                    throw new ArgumentException("Invalid option: " + option.Trim(), "options");
+                    throw new ArgumentException("Invalid option: " + option, "options");
                 }
 
                 Boolean value = ParseBoolean(parts[1].Trim(), option);
@@ -66,7 +66,7 @@ namespace MindWorks.Nimbus
                         result.RangeCheckEnabled = value;
                         break;
                     default:
-                        throw new ArgumentException("Unknown option: " + option.Trim(), "options");
+                        throw new ArgumentException("Unknown option: " + option, "options");
                 }
             }
 
@@ -84,7 +84,7 @@ namespace MindWorks.Nimbus
                 case "0":
                     return false;
                 default:
-                    throw new ArgumentException("Invalid option value: " + option.Trim(), "options");
+                    throw new ArgumentException("Invalid option value: " + option, "options");
             }
         }
     }
