@@ -5,6 +5,7 @@ namespace MindWorks.Nimbus
     using System.Diagnostics;
     using System.Reflection;
     using System.Runtime.CompilerServices;
+    using System.Security;
     using System.Text.RegularExpressions;
     using System.Threading;
     using Ivi.Driver;
@@ -131,6 +132,7 @@ namespace MindWorks.Nimbus
         /// Gets the value that the calling property's setter last stored in simulation.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        [DynamicSecurityMethod]
         internal Boolean GetCacheValue(out Object value)
         {
             return this.cache.TryGetValue(CallerKey(), out value);
@@ -140,6 +142,7 @@ namespace MindWorks.Nimbus
         /// Stores the value for the calling property's getter in simulation.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        [DynamicSecurityMethod]
         internal void UpdateCacheValue(Object value)
         {
             this.cache[CallerKey()] = value;
