@@ -19,6 +19,7 @@ namespace MindWorks.Nimbus
     {
         // simulated last values, keyed by the accessor that set them
         private readonly Dictionary<String, Object> cache = new Dictionary<String, Object>();
+        private readonly Object syncRoot = new Object();
         private LockType lockType;
         private String accessKey;
         private Int32 ioTimeout;
@@ -36,8 +37,6 @@ namespace MindWorks.Nimbus
         internal event EventHandler<CoercionEventArgs> Coercion;
 
         internal event EventHandler<InterchangeCheckWarningEventArgs> InterchangeCheckWarning;
-
-        internal Object SyncRoot { get; } = new Object();
 
         internal DriverSession Session { get; private set; }
 
@@ -116,8 +115,20 @@ namespace MindWorks.Nimbus
         /// </summary>
         internal IIviDriverLock AcquireLock()
         {
-            Monitor.Enter(this.SyncRoot);
-            return new DriverLock(this.SyncRoot);
+            return this.AcquireLock(Timeout.InfiniteTimeSpan);
+        }
+
+        /// <summary>
+        /// Takes the driver lock as AcquireLock does, waiting at most maxTime for it.
+        /// </summary>
+        internal IIviDriverLock AcquireLock(TimeSpan maxTime)
+        {
+            if (!Monitor.TryEnter(this.syncRoot, maxTime))
+            {
+                throw new TimeoutException("The driver lock was not free within " + maxTime.TotalMilliseconds + " ms.");
+            }
+
+            return new DriverLock(this.syncRoot);
         }
 
         internal void CheckDisposed()

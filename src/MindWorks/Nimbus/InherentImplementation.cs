@@ -3,7 +3,6 @@ namespace MindWorks.Nimbus
     using System;
     using System.Linq;
     using System.Reflection;
-    using System.Threading;
     using Ivi.Driver;
 
     /// <summary>
@@ -242,12 +241,7 @@ namespace MindWorks.Nimbus
 
         public IIviDriverLock Lock(PrecisionTimeSpan maxTime)
         {
-            if (!Monitor.TryEnter(driver.SyncRoot, TimeSpan.FromMilliseconds(maxTime.TotalMilliseconds)))
-            {
-                throw new TimeoutException("The driver lock was not free within " + maxTime.TotalMilliseconds + " ms.");
-            }
-
-            return new DriverLock(driver.SyncRoot);
+            return driver.AcquireLock(TimeSpan.FromMilliseconds(maxTime.TotalMilliseconds));
         }
 
         public void Close()

@@ -91,14 +91,14 @@ namespace Ivi.Visa
 
         public void Write(byte[] buffer)
         {
+            output.Write(buffer, 0, buffer.Length);
             Flush();
-            stream.Write(buffer, 0, buffer.Length);
-            stream.Flush();
         }
 
         public void Write(string buffer)
         {
-            Write(Encoding.Latin1.GetBytes(buffer));
+            Buffer(buffer);
+            Flush();
         }
 
         public virtual void Dispose()
