@@ -6,6 +6,7 @@ namespace Dorletix.DLSeries.Tests
     /// <summary>
     /// Jobs 7 to 13: loading settings and operation, and the Level A and B modes. Each runs on the
     /// stand-in and in simulation; Level B gets other values than Level A so that a mix-up shows.
+    /// Booleans are set true, then false: the stand-in answers 0 for a header it never received.
     /// </summary>
     public class LoadingTests : StandInTest
     {
@@ -17,34 +18,38 @@ namespace Dorletix.DLSeries.Tests
                 IDLSeriesLoading loading = driver.Loading;
                 loading.Method = LoadingMethod.Interleave;
                 loading.VoltageTripLevel = 12.5;
-                loading.VoltageTripEnabled = false;
                 loading.RhfFactor = 0.25;
-                loading.BatteryTest.Enabled = false;
                 loading.BatteryTest.TimeLimit = 3600;
                 loading.BatteryTest.Voltage = 10.8;
-                loading.PulseLimit.Enabled = false;
                 loading.PulseLimit.Count = 7;
-                loading.SoftStart.Enabled = false;
                 loading.SoftStart.Coverage = SoftStartCoverage.Always;
                 loading.SoftStart.RampLimit = 1.5;
                 loading.SoftStart.VoltageLevel = 2.5;
                 IDLSeriesLoadingFilter filter = loading.Filter;
                 filter.FallingCurrentFilter = 1.1;
-                filter.FallingCurrentFilterEnabled = false;
                 filter.FallingCurrentTimeFilter = 1.2;
-                filter.FallingCurrentTimeFilterEnabled = false;
                 filter.RisingCurrentFilter = 1.3;
-                filter.RisingCurrentFilterEnabled = false;
                 filter.RisingCurrentTimeFilter = 1.4;
-                filter.RisingCurrentTimeFilterEnabled = false;
 
                 Assert.Equal(LoadingMethod.Interleave, loading.Method);
-                Assert.Equal((12.5, false, 0.25), (loading.VoltageTripLevel, loading.VoltageTripEnabled, loading.RhfFactor));
-                Assert.Equal((false, 3600, 10.8), (loading.BatteryTest.Enabled, loading.BatteryTest.TimeLimit, loading.BatteryTest.Voltage));
-                Assert.Equal((false, 7), (loading.PulseLimit.Enabled, loading.PulseLimit.Count));
-                Assert.Equal((false, SoftStartCoverage.Always, 1.5, 2.5), (loading.SoftStart.Enabled, loading.SoftStart.Coverage, loading.SoftStart.RampLimit, loading.SoftStart.VoltageLevel));
+                Assert.Equal((12.5, 0.25), (loading.VoltageTripLevel, loading.RhfFactor));
+                Assert.Equal((3600, 10.8), (loading.BatteryTest.TimeLimit, loading.BatteryTest.Voltage));
+                Assert.Equal(7, loading.PulseLimit.Count);
+                Assert.Equal((SoftStartCoverage.Always, 1.5, 2.5), (loading.SoftStart.Coverage, loading.SoftStart.RampLimit, loading.SoftStart.VoltageLevel));
                 Assert.Equal((1.1, 1.2, 1.3, 1.4), (filter.FallingCurrentFilter, filter.FallingCurrentTimeFilter, filter.RisingCurrentFilter, filter.RisingCurrentTimeFilter));
-                Assert.False(filter.FallingCurrentFilterEnabled || filter.FallingCurrentTimeFilterEnabled || filter.RisingCurrentFilterEnabled || filter.RisingCurrentTimeFilterEnabled);
+
+                foreach (bool enabled in new[] { true, false })
+                {
+                    loading.VoltageTripEnabled = enabled;
+                    loading.BatteryTest.Enabled = enabled;
+                    loading.PulseLimit.Enabled = enabled;
+                    loading.SoftStart.Enabled = enabled;
+                    filter.FallingCurrentFilterEnabled = enabled;
+                    filter.FallingCurrentTimeFilterEnabled = enabled;
+                    filter.RisingCurrentFilterEnabled = enabled;
+                    filter.RisingCurrentTimeFilterEnabled = enabled;
+                    Assert.All(new[] { loading.VoltageTripEnabled, loading.BatteryTest.Enabled, loading.PulseLimit.Enabled, loading.SoftStart.Enabled, filter.FallingCurrentFilterEnabled, filter.FallingCurrentTimeFilterEnabled, filter.RisingCurrentFilterEnabled, filter.RisingCurrentTimeFilterEnabled }, value => Assert.Equal(enabled, value));
+                }
             }
         }
 
@@ -84,16 +89,11 @@ namespace Dorletix.DLSeries.Tests
                 a.Basic.VoltageLimit = 2;
                 a.Basic.PowerLimit = 3;
                 a.Basic.ResistanceLimit = 4;
-                a.Basic.CurrentLimitEnabled = false;
-                a.Basic.VoltageLimitEnabled = false;
-                a.Basic.PowerLimitEnabled = false;
-                a.Basic.ResistanceLimitEnabled = false;
                 a.Basic.HoldTime = 5;
                 b.Basic.CurrentLimit = 11;
                 b.Basic.VoltageLimit = 12;
                 b.Basic.PowerLimit = 13;
                 b.Basic.ResistanceLimit = 14;
-                b.Basic.VoltageLimitEnabled = false;
                 b.Basic.HoldTime = 15;
                 a.Open.HoldTime = 6;
                 a.Short.HoldTime = 7;
@@ -103,9 +103,17 @@ namespace Dorletix.DLSeries.Tests
                 Assert.Equal((LoadingLevelMode.Sweep, LoadingLevelMode.OPP), (a.Mode, b.Mode));
                 Assert.Equal((1d, 2d, 3d, 4d, 5d), (a.Basic.CurrentLimit, a.Basic.VoltageLimit, a.Basic.PowerLimit, a.Basic.ResistanceLimit, a.Basic.HoldTime));
                 Assert.Equal((11d, 12d, 13d, 14d, 15d), (b.Basic.CurrentLimit, b.Basic.VoltageLimit, b.Basic.PowerLimit, b.Basic.ResistanceLimit, b.Basic.HoldTime));
-                Assert.False(a.Basic.CurrentLimitEnabled || a.Basic.VoltageLimitEnabled || a.Basic.PowerLimitEnabled || a.Basic.ResistanceLimitEnabled);
-                Assert.False(b.Basic.VoltageLimitEnabled);
                 Assert.Equal((6d, 7d, 16d, 17d), (a.Open.HoldTime, a.Short.HoldTime, b.Open.HoldTime, b.Short.HoldTime));
+
+                foreach (bool enabled in new[] { true, false })
+                {
+                    a.Basic.CurrentLimitEnabled = enabled;
+                    a.Basic.VoltageLimitEnabled = enabled;
+                    a.Basic.PowerLimitEnabled = enabled;
+                    a.Basic.ResistanceLimitEnabled = enabled;
+                    b.Basic.VoltageLimitEnabled = !enabled;
+                    Assert.All(new[] { a.Basic.CurrentLimitEnabled, a.Basic.VoltageLimitEnabled, a.Basic.PowerLimitEnabled, a.Basic.ResistanceLimitEnabled, !b.Basic.VoltageLimitEnabled }, value => Assert.Equal(enabled, value));
+                }
             }
         }
 

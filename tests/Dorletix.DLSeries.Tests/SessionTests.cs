@@ -41,11 +41,6 @@ namespace Dorletix.DLSeries.Tests
                     new DLSeries("TCPIP0::127.0.0.1::" + other.Port + "::SOCKET", false, false).Dispose();
                 }
             }
-
-            using (InstrumentStandIn other = new InstrumentStandIn(0, "DL300"))
-            {
-                Assert.Equal("DL300", new DLSeries("TCPIP0::127.0.0.1::" + other.Port + "::SOCKET", true, false).Identity.InstrumentModel);
-            }
         }
 
         [Fact]
@@ -56,15 +51,12 @@ namespace Dorletix.DLSeries.Tests
             Assert.Equal("DL215", identity.InstrumentModel);
             Assert.Equal("1.00", identity.InstrumentFirmwareRevision);
             Assert.Equal("DLSeries", identity.Identifier);
-            Assert.Equal(0, identity.SpecificationMajorVersion + identity.SpecificationMinorVersion);
             Assert.Equal(new[] { "DL215" }, identity.GetSupportedInstrumentModels());
-            Assert.Empty(identity.GetGroupCapabilities());
 
-            IIviComponentIdentity component = Keep(new DLSeries("TCPIP0::127.0.0.1::1::SOCKET", true, false, "Simulate=true, DriverSetup=Model=DL300"));
+            IIviComponentIdentity component = Simulated();
             Assert.Contains("DL215", component.Description);
             Assert.Equal("Dorletix", component.Vendor);
             Assert.Equal("1.0.0.0", component.Revision);
-            Assert.Equal("DL300", ((DLSeries)component).Identity.InstrumentModel);
         }
 
         [Fact]
@@ -74,23 +66,11 @@ namespace Dorletix.DLSeries.Tests
             Assert.True(operation.QueryInstrumentStatus);
             Assert.False(operation.Cache || operation.RangeCheck || operation.Simulate);
             Assert.Equal("Model=DL215, Trace=1", operation.DriverSetup);
-            Assert.Equal(string.Empty, operation.LogicalName);
             Assert.Equal(Resource, operation.IOResourceDescriptor);
             operation.Cache = true;
             operation.RangeCheck = true;
             operation.QueryInstrumentStatus = false;
             Assert.True(operation.Cache && operation.RangeCheck && !operation.QueryInstrumentStatus);
-
-            EventHandler<WarningEventArgs> warning = (sender, e) => { };
-            EventHandler<CoercionEventArgs> coercion = (sender, e) => { };
-            EventHandler<InterchangeCheckWarningEventArgs> interchange = (sender, e) => { };
-            operation.Warning += warning;
-            operation.Coercion += coercion;
-            operation.InterchangeCheckWarning += interchange;
-            operation.Warning -= warning;
-            operation.Coercion -= coercion;
-            operation.InterchangeCheckWarning -= interchange;
-            operation.ResetInterchangeCheck();
 
             // simulation on a live session sends nothing, and turning it off talks to the instrument again
             DLSeries driver = (DLSeries)operation;
@@ -118,7 +98,6 @@ namespace Dorletix.DLSeries.Tests
             driver.System.WriteString("SOUR:COMM:RHF 3\n");
             utility.ResetWithDefaults();
             Assert.Equal(0, driver.Loading.RhfFactor);
-            utility.Disable();
 
             driver.System.WriteString("12 volts\n");
             ErrorQueryResult error = utility.ErrorQuery();

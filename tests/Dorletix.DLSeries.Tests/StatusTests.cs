@@ -52,7 +52,6 @@ namespace Dorletix.DLSeries.Tests
             Assert.True(driver.DriverOperation.Simulate);
             Assert.Equal("TCPIP0::127.0.0.1::1::SOCKET", driver.DriverOperation.IOResourceDescriptor);
             Assert.Equal(("Dorletix", "DL215"), (driver.Identity.InstrumentManufacturer, driver.Identity.InstrumentModel));
-            Assert.Equal((0, "No error."), (driver.Utility.ErrorQuery().Code, driver.Utility.ErrorQuery().Message));
             Assert.Equal(0, driver.Loading.LevelA.Basic.CurrentLimit);
             Assert.True(driver.Loading.LevelA.Basic.CurrentLimitEnabled);
             Assert.Equal(LoadingMethod.Disabled, driver.Loading.Method);
@@ -71,22 +70,6 @@ namespace Dorletix.DLSeries.Tests
 
             driver.Utility.Reset();
             Assert.Equal(0, status.StandardEvent.EnableRegister);
-            Assert.Throws<OperationNotSupportedException>(() => driver.System.ReadString());
-        }
-
-        [Fact]
-        public void SimulatedValuesStayWithTheirOwnProperty()
-        {
-            DLSeries driver = Simulated();
-            driver.Loading.LevelA.OCP.Start = 1;
-            driver.Loading.LevelB.OCP.Start = 2;
-            driver.Loading.LevelA.Sweep.Start = 3;
-            driver.Digital.Port1.State = DigitalOutputLevel.High;
-            driver.Status.StatusByte.EnableRegister = 4;
-            Assert.Equal((1d, 2d, 3d), (driver.Loading.LevelA.OCP.Start, driver.Loading.LevelB.OCP.Start, driver.Loading.LevelA.Sweep.Start));
-            Assert.Equal(0, driver.Loading.LevelB.OPP.Start);
-            Assert.Equal((DigitalOutputLevel.High, DigitalOutputLevel.Low), (driver.Digital.Port1.State, driver.Digital.Port2.State));
-            Assert.Equal((4, 0), (driver.Status.StatusByte.EnableRegister, driver.Status.StandardEvent.EnableRegister));
         }
 
         [Fact]

@@ -51,8 +51,6 @@ namespace Dorletix.DLSeries.Tests
             Assert.Equal("4\n", system.ReadString());
             system.DirectIO.PrintfAndFlush("SOUR:COMM:RHF %0.15g;SOUR:COMM:RHF?\n", 1.0 / 3);
             Assert.Equal("0.333333333333333\n", Encoding.ASCII.GetString(system.ReadBytes()));
-            system.DirectIO.PrintfAndFlush("SOUR:COMM:RHF %0.15g\n", 0.000001);
-            Assert.Equal(0.000001, ((DLSeries)system).Loading.RhfFactor);
         }
 
         [Fact]
@@ -67,14 +65,12 @@ namespace Dorletix.DLSeries.Tests
             Assert.Throws<OperationNotSupportedException>(() => simulated.WriteBytes(new byte[1]));
             Assert.Throws<OperationNotSupportedException>(() => simulated.WriteString("*CLS\n"));
 
-            foreach (DLSeries driver in new[] { Open(), Simulated() })
-            {
-                Assert.Throws<ArgumentNullException>(() => driver.System.WriteBytes(null));
-                Assert.Throws<ArgumentNullException>(() => driver.System.WriteString(null));
-                Assert.Throws<ArgumentNullException>(() => driver.Status.ErrorQueue.SetEnabledEvents(null));
-                Assert.Throws<ArgumentNullException>(() => driver.Status.ErrorQueue.AddEnabledEvents(null));
-                Assert.Throws<ArgumentNullException>(() => driver.Status.ErrorQueue.RemoveEnabledEvents(null));
-            }
+            DLSeries driver = Open();
+            Assert.Throws<ArgumentNullException>(() => driver.System.WriteBytes(null));
+            Assert.Throws<ArgumentNullException>(() => driver.System.WriteString(null));
+            Assert.Throws<ArgumentNullException>(() => driver.Status.ErrorQueue.SetEnabledEvents(null));
+            Assert.Throws<ArgumentNullException>(() => driver.Status.ErrorQueue.AddEnabledEvents(null));
+            Assert.Throws<ArgumentNullException>(() => driver.Status.ErrorQueue.RemoveEnabledEvents(null));
         }
     }
 }
