@@ -181,24 +181,15 @@ namespace MindWorks.Nimbus
         }
 
         /// <summary>
-        /// Maps reply text to the enum member whose Command text, short form (the Command's
-        /// upper-case letters), additional responses or name it is, ignoring case.
+        /// Maps reply text to the enum member whose Command text or name it is, ignoring case.
         /// </summary>
         internal T ConvertStringToEnum<T>(String text) where T : struct
         {
             String reply = text.Trim();
             foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static))
             {
-                List<String> names = new List<String> { field.Name };
                 CommandAttribute command = field.GetCustomAttribute<CommandAttribute>();
-                if (command != null)
-                {
-                    names.Add(command.Command);
-                    names.Add(Regex.Replace(command.Command, "[^A-Z]", String.Empty));
-                    names.AddRange((command.AdditionalResponses ?? String.Empty).Split(','));
-                }
-
-                if (names.Exists(name => name.Length > 0 && String.Equals(name.Trim(), reply, StringComparison.OrdinalIgnoreCase)))
+                if (String.Equals(field.Name, reply, StringComparison.OrdinalIgnoreCase) || (command != null && String.Equals(command.Command, reply, StringComparison.OrdinalIgnoreCase)))
                 {
                     return (T)field.GetValue(null);
                 }

@@ -251,7 +251,7 @@ namespace MindWorks.Nimbus
 
         /// <summary>
         /// Fills the session's identity from *IDN? ("manufacturer,model,serial,firmware"), or in
-        /// simulation from the options, the first time it is needed.
+        /// simulation from the driver's first supported model, the first time it is needed.
         /// </summary>
         internal void QueryIdentity()
         {
@@ -266,7 +266,7 @@ namespace MindWorks.Nimbus
                 if (Options.SimulationEnabled)
                 {
                     session.InstrumentManufacturer = Vendor;
-                    session.InstrumentModel = Options.SimulatedModel ?? GetSupportedInstrumentModels()[0];
+                    session.InstrumentModel = GetSupportedInstrumentModels()[0];
                     session.InstrumentFirmwareRevision = "Simulated";
                     return;
                 }

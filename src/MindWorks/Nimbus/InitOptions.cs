@@ -19,18 +19,6 @@ namespace MindWorks.Nimbus
 
         public String DriverSetup { get; private set; } = String.Empty;
 
-        /// <summary>
-        /// Gets the model that DriverSetup names with "Model=", or null.
-        /// </summary>
-        public String SimulatedModel
-        {
-            get
-            {
-                Match model = Regex.Match(DriverSetup, @"\bModel\s*=\s*([^;,\s]+)", RegexOptions.IgnoreCase);
-                return model.Success ? model.Groups[1].Value : null;
-            }
-        }
-
         public static InitOptions Parse(String options)
         {
             InitOptions result = new InitOptions();
