@@ -4,16 +4,13 @@ namespace Ivi.Driver
     using System;
 
     /// <summary>
-    /// How a session locks its I/O resource when it opens: not at all, for this process, or for
-    /// the whole machine.
+    /// How a session locks its I/O resource when it opens: not at all, or for this process.
     /// </summary>
     public enum LockType
     {
         None,
 
-        AppDomain,
-
-        Machine
+        AppDomain
     }
 
     public struct ErrorQueryResult

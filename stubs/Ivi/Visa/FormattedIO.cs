@@ -9,7 +9,7 @@ namespace Ivi.Visa
 
     internal sealed class FormattedIO : IMessageBasedFormattedIO
     {
-        private static readonly Regex Specifier = new Regex(@"%([-+ #0]*)(\d*)(?:\.(\d+))?([sdg%])");
+        private static readonly Regex Specifier = new Regex(@"%0?(?:\.(\d+))?([sdg])");
 
         private readonly MessageBasedSession session;
 
@@ -23,18 +23,13 @@ namespace Ivi.Visa
             int next = 0;
             session.Buffer(Specifier.Replace(format, match =>
             {
-                if (match.Groups[4].Value == "%")
-                {
-                    return "%";
-                }
-
                 object arg = args[next++];
-                switch (match.Groups[4].Value)
+                switch (match.Groups[2].Value)
                 {
                     case "d":
                         return Convert.ToInt64(arg, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                     case "g":
-                        return FormatG(Convert.ToDouble(arg, CultureInfo.InvariantCulture), match.Groups[3].Success ? int.Parse(match.Groups[3].Value) : 6);
+                        return FormatG(Convert.ToDouble(arg, CultureInfo.InvariantCulture), match.Groups[1].Success ? int.Parse(match.Groups[1].Value) : 6);
                     default:
                         return Convert.ToString(arg, CultureInfo.InvariantCulture);
                 }
@@ -145,14 +140,9 @@ namespace Ivi.Visa
             List<object> values = new List<object>();
             for (int i = 0; i < format.Length; i++)
             {
-                if (format[i] != '%' || format[i + 1] == '%')
+                if (format[i] != '%')
                 {
-                    i += format[i] == '%' ? 1 : 0;
-                    if (char.IsWhiteSpace(format[i]))
-                    {
-                        SkipBlanks();
-                    }
-                    else if (session.ReadByte() != format[i])
+                    if (session.ReadByte() != format[i])
                     {
                         throw new VisaException("The response does not match the format \"" + format + "\".");
                     }
@@ -218,12 +208,7 @@ namespace Ivi.Visa
                     field = ReadWhile(c => char.IsDigit(c) || c == '+' || c == '-');
                     break;
                 case 'f':
-                case 'e':
-                case 'g':
                     field = ReadWhile(c => char.IsDigit(c) || "+-.eE".IndexOf(c) >= 0);
-                    break;
-                case 's':
-                    field = ReadWhile(c => !char.IsWhiteSpace(c));
                     break;
                 default:
                     throw new VisaException("Unsupported Scanf conversion %" + conversion + ".");
@@ -254,8 +239,8 @@ namespace Ivi.Visa
         }
 
         /// <summary>
-        /// Converts a scanned field to the output type: numbers, text, bool (1/0, ON/OFF,
-        /// TRUE/FALSE), an enum by member name or number, and arrays from a %,d list.
+        /// Converts a scanned field to the output type: numbers, text, bool (1/0, TRUE/FALSE), an
+        /// enum by member name or number, and arrays from a %,d list.
         /// </summary>
         private static object ConvertTo(Type type, object field)
         {
@@ -284,11 +269,9 @@ namespace Ivi.Visa
                     switch (text.ToUpperInvariant())
                     {
                         case "1":
-                        case "ON":
                         case "TRUE":
                             return true;
                         case "0":
-                        case "OFF":
                         case "FALSE":
                             return false;
                     }

@@ -12,7 +12,7 @@ namespace Ivi.Visa
         /// Opens "TCPIP[n]::host::port::SOCKET" or "ASRL&lt;device path&gt;::INSTR", for example
         /// "ASRL/dev/ttyUSB0::INSTR".
         /// </summary>
-        public static IVisaSession Open(string resourceName, int openTimeoutMilliseconds = 2000)
+        public static IVisaSession Open(string resourceName, int openTimeoutMilliseconds)
         {
             Match socket = Regex.Match(resourceName, @"^TCPIP\d*::([^:]+)::(\d+)::SOCKET$", RegexOptions.IgnoreCase);
             if (socket.Success)

@@ -79,7 +79,7 @@ namespace Ivi.Visa
             {
                 data.Add(ReadByte());
             }
-            while (TerminationCharacterEnabled ? data[data.Count - 1] != TerminationCharacter : inputPosition < inputLength);
+            while (data[data.Count - 1] != TerminationCharacter);
 
             return data.ToArray();
         }
@@ -185,8 +185,6 @@ namespace Ivi.Visa
             : base(resourceName, port.BaseStream)
         {
             this.port = port;
-            // a serial read ends at the termination character
-            TerminationCharacterEnabled = true;
         }
 
         public int BaudRate
