@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using MindWorks.Nimbus;
 using Ivi.Visa;
 namespace Dorletix.DLSeries
@@ -31,7 +32,7 @@ namespace Dorletix.DLSeries
 				// and second.
 				ArbitraryStepMode mode = (ArbitraryStepMode)ConvertStringToEnum<ArbitraryStepMode>(valueStrings[0]);
 				double holdTime;
-				if (!double.TryParse(valueStrings[1], out holdTime)) {
+				if (!double.TryParse(valueStrings[1], NumberStyles.Float, CultureInfo.InvariantCulture, out holdTime)) {
 					throw ErrorService.UnexpectedResponse("Expected numeric data for hold time in arbitrary entry.");
 				}
 				ArbitraryEntry entry = new ArbitraryEntry(mode, holdTime);
@@ -50,28 +51,28 @@ namespace Dorletix.DLSeries
 					switch (constant.ToUpper()) {
 						case "CC":
 							double limitCC;
-							if (!double.TryParse(limit, out limitCC)) {
+							if (!double.TryParse(limit, NumberStyles.Float, CultureInfo.InvariantCulture, out limitCC)) {
 								throw ErrorService.UnexpectedResponse("Expected numeric data for arbitrary entry current.");
 							}
 							entry.ContantCurrent = limitCC;
 							break;
 						case "CW":
 							double limitCW;
-							if (!double.TryParse(limit, out limitCW)) {
+							if (!double.TryParse(limit, NumberStyles.Float, CultureInfo.InvariantCulture, out limitCW)) {
 								throw ErrorService.UnexpectedResponse("Expected numeric data for arbitrary entry power.");
 							}
 							entry.ConstantPower = limitCW;
 							break;
 						case "CV":
 							double limitCV;
-							if (!double.TryParse(limit, out limitCV)) {
+							if (!double.TryParse(limit, NumberStyles.Float, CultureInfo.InvariantCulture, out limitCV)) {
 								throw ErrorService.UnexpectedResponse("Expected numeric data for arbitrary entry voltage.");
 							}
 							entry.ConstantVoltage = limitCV;
 							break;
 						case "CR":
 							double limitCR;
-							if (!double.TryParse(limit, out limitCR)) {
+							if (!double.TryParse(limit, NumberStyles.Float, CultureInfo.InvariantCulture, out limitCR)) {
 								throw ErrorService.UnexpectedResponse("Expected numeric data for arbitrary entry resistance.");
 							}
 							entry.ConstantResistance = limitCR;

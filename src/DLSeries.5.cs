@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Ivi.Driver;
 using Dorletix.DLSeries;
 using Nimbus = MindWorks.Nimbus;
@@ -407,10 +408,10 @@ namespace Dorletix.DLSeries
 
 				double voltage;
 				double current;
-				// double.TryParse with its default styles accepts leading and trailing whitespace,
+				// NumberStyles.Float accepts leading and trailing whitespace,
 				// so the space in " 0.04" parses. Both fields must parse. Voltage is always the
 				// first field and current the second.
-				if (!double.TryParse(voltAmp[0], out voltage) || !double.TryParse(voltAmp[1], out current))
+				if (!double.TryParse(voltAmp[0], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !double.TryParse(voltAmp[1], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
                         {
 					throw Nimbus.ErrorService.UnexpectedResponse(@"Expected table entry with two numeric values for voltage and current.");
                         };
@@ -841,7 +842,7 @@ namespace Dorletix.DLSeries
 
 						double voltage;
 						double current;
-						if (!double.TryParse(voltAmp[0], out voltage) || !double.TryParse(voltAmp[1], out current))
+						if (!double.TryParse(voltAmp[0], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !double.TryParse(voltAmp[1], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
                         {
 							throw Nimbus.ErrorService.UnexpectedResponse(@"Expected numeric data for voltage and current results.");
                         };

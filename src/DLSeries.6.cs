@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using MindWorks.Nimbus;
 using Ivi.Visa;
 
@@ -268,7 +269,7 @@ namespace Dorletix.DLSeries
 
                     double voltage;
                     double current;
-                    if (!Double.TryParse(values[0], out voltage) || !Double.TryParse(values[1], out current))
+                    if (!Double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
                     {
                         throw ErrorService.UnexpectedResponse("Expected numeric data for voltage and current results.");
                     }
@@ -814,7 +815,7 @@ namespace Dorletix.DLSeries
                     var values = entry.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     // Each entry is read as time, voltage, current, in that order. For example,
                     // "0.5,12.0,1.5;1.0,12.1,1.4" gives two entries.
-                    if (values.Length % 3 != 0)
+                    if (values.Length != 3)
                     {
                         throw ErrorService.UnexpectedResponse("Expected history data to be in sets of three values.");
                     }
@@ -822,7 +823,7 @@ namespace Dorletix.DLSeries
                     double time;
                     double voltage;
                     double current;
-                    if (!double.TryParse(values[0], out time) || !Double.TryParse(values[1], out voltage) || !Double.TryParse(values[2], out current))
+                    if (!double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out time) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !Double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
                     {
                         // Throwing here skips PollInstrumentErrors, and entries already parsed are
                         // discarded.
@@ -864,7 +865,7 @@ namespace Dorletix.DLSeries
                 foreach (var entry in entries)
                 {
                     var values = entry.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                    if (values.Length % 3 != 0)
+                    if (values.Length != 3)
                     {
                         throw ErrorService.UnexpectedResponse("Expected history data to be in sets of three values.");
                     }
@@ -872,7 +873,7 @@ namespace Dorletix.DLSeries
                     double time;
                     double voltage;
                     double current;
-                    if (!double.TryParse(values[0], out time) || !Double.TryParse(values[1], out voltage) || !Double.TryParse(values[2], out current))
+                    if (!double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out time) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !Double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
                     {
                         throw ErrorService.UnexpectedResponse("Non-numeric response in history data.");
                     }

@@ -1271,8 +1271,8 @@ namespace Dorletix.DLSeries
                   object cached;
                   // In simulation the last value written through the setter is returned. Before
                   // any write, the default string is parsed with Convert.ToDateTime under the
-                  // current thread culture.
-                  result = this.GetCacheValue(out cached) ? (System.DateTime) cached : global::System.Convert.ToDateTime("11/20/2019");
+                  // invariant culture, month first.
+                  result = this.GetCacheValue(out cached) ? (System.DateTime) cached : global::System.Convert.ToDateTime("11/20/2019", global::System.Globalization.CultureInfo.InvariantCulture);
                   
                   // poll the instrument even though we are in simulation mode
                   this.PollInstrumentErrors();

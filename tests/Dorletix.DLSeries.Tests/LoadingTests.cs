@@ -205,6 +205,7 @@ namespace Dorletix.DLSeries.Tests
 
             Assert.Equal(3, a.EntryCount);
             Assert.Equal(new[] { new TableEntry(99.57, 0.04), new TableEntry(50.12, 0.08), new TableEntry(15.08, 0.06) }, a.QueryEntries());
+            Assert.Equal(a.QueryEntries(), InGermanCulture(a.QueryEntries));
             Assert.Equal(1, b.EntryCount);
             Assert.Equal(new[] { new TableEntry(0.333333333333333, 2) }, b.QueryEntries());
             Assert.Equal((1d, 2d, 3d, 11d, 12d, 13d), (a.HoldTime, a.PowerLevel, a.VoltageLimit, b.HoldTime, b.PowerLevel, b.VoltageLimit));
@@ -223,7 +224,7 @@ namespace Dorletix.DLSeries.Tests
             DLSeries driver = Open();
             IDLSeriesLoadingLevelAArbitrary a = driver.Loading.LevelA.Arbitrary;
             IDLSeriesLoadingLevelBArbitrary b = driver.Loading.LevelB.Arbitrary;
-            ArbitraryEntry first = new ArbitraryEntry(ArbitraryStepMode.Basic, 0.5) { ContantCurrent = 2, ConstantResistance = 8 };
+            ArbitraryEntry first = new ArbitraryEntry(ArbitraryStepMode.Basic, 0.5) { ContantCurrent = 2.5, ConstantResistance = 8 };
             ArbitraryEntry second = new ArbitraryEntry(ArbitraryStepMode.Open, 1);
             ArbitraryEntry third = new ArbitraryEntry(ArbitraryStepMode.Short, 2) { ConstantPower = 3, ConstantVoltage = 12 };
             a.AppendFirstEntry(first);
@@ -233,6 +234,7 @@ namespace Dorletix.DLSeries.Tests
 
             Assert.Equal(2, a.EntryCount);
             Assert.Equal(new[] { first, second }, a.QueryEntries());
+            Assert.Equal(new[] { first, second }, InGermanCulture(a.QueryEntries));
             Assert.Equal(2, b.EntryCount);
             Assert.Equal(new[] { third, first }, b.QueryEntries());
 

@@ -49,6 +49,7 @@ namespace Dorletix.DLSeries.Tests
             Assert.Equal((1d, 2d, 3d, 4d, 5d), (pulse.Voltage, pulse.Current, pulse.Power, pulse.Conductance, pulse.Resistance));
             VoltageCurrentResult[] steps = measurement.QuerySynchronousStep(LoadingLevel.LevelA);
             Assert.Equal(new[] { (99.57, 0.04), (50.12, 0.08) }, Array.ConvertAll(steps, step => (step.Voltage, step.Current)));
+            Assert.Equal(steps, InGermanCulture(() => measurement.QuerySynchronousStep(LoadingLevel.LevelA)));
             OCPTestResult ocp = measurement.QueryOCP(LoadingLevel.LevelA);
             Assert.Equal((true, true, 87.5), (ocp.DataAvailable, ocp.Completed, ocp.HighestCurrent));
             OPPTestResult opp = measurement.QueryOPP(LoadingLevel.LevelB);
@@ -111,6 +112,7 @@ namespace Dorletix.DLSeries.Tests
 
             Assert.Equal((new DateTime(2026, 12, 14, 9, 0, 0), new DateTime(2026, 12, 14, 10, 0, 0), 3600d), (standard.Start, standard.End, standard.Span));
             Assert.Equal(new[] { (12.5, 12d, 11.5), (2d, 1.5, 1d) }, Array.ConvertAll(standard.QueryData(2, 0, 2.5, HistoryDataKind.LoadingVoltage), entry => (entry.Maximum, entry.Average, entry.Minimum)));
+            Assert.Equal(standard.QueryData(2, 0, 2.5, HistoryDataKind.LoadingVoltage), InGermanCulture(() => standard.QueryData(2, 0, 2.5, HistoryDataKind.LoadingVoltage)));
             Assert.True(loading.IsRunning);
             Assert.Equal((new DateTime(2026, 12, 14, 9, 30, 0), new DateTime(2026, 12, 14, 9, 45, 0), 900d), (loading.Start, loading.End, loading.Span));
             Assert.Equal(new[] { (30d, 20d, 10d) }, Array.ConvertAll(loading.QueryData(1, 0, 1, HistoryDataKind.LoadingPower), entry => (entry.Maximum, entry.Average, entry.Minimum)));

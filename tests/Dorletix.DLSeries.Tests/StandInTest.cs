@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -58,6 +59,23 @@ namespace Dorletix.DLSeries.Tests
             new Thread(() => Copy(terminal, client.GetStream())) { IsBackground = true }.Start();
             new Thread(() => Copy(client.GetStream(), terminal)) { IsBackground = true }.Start();
             return "ASRL" + device + "::INSTR";
+        }
+
+        /// <summary>
+        /// Runs a call under a culture that writes a decimal comma and puts the day before the month.
+        /// </summary>
+        protected static T InGermanCulture<T>(Func<T> call)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         public void Dispose()

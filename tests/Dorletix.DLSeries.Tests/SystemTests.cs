@@ -13,6 +13,7 @@ namespace Dorletix.DLSeries.Tests
         [Fact]
         public void SystemSettingsReadBackWhatWasSet()
         {
+            Assert.Equal(new DateTime(2019, 11, 20), InGermanCulture(() => Simulated().System.DateTime));
             foreach (DLSeries driver in new[] { Open(), Simulated() })
             {
                 IDLSeriesSystem system = driver.System;
