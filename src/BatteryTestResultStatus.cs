@@ -13,10 +13,13 @@ namespace Dorletix.DLSeries
         [Command("1")]
         PartialResultsAvaillable,
 
+        [Command("2")]
         InvalidOnManualShutdown,
 
+        [Command("3")]
         InvalidOnTimeLimitReached,
 
+        [Command("4")]
         Completed
     }
 }

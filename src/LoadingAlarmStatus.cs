@@ -14,8 +14,8 @@ namespace Dorletix.DLSeries
     [Command("1")]
     HighTemperatureTripped = 2,
     [Command("2")]
-    HighTemperatureWarning = 16,
-    DCLoadFault = 4,
+    HighTemperatureWarning = 4,
+    DCLoadFault = 16,
     HighVoltageWarning = 8,
     FanFailure = 32,
   }

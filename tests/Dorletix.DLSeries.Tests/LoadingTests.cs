@@ -62,7 +62,7 @@ namespace Dorletix.DLSeries.Tests
             operation.Trigger();
             operation.Next(0.5);
             operation.Abort();
-            driver.System.WriteString("SOUR:ALAR 16\n");
+            driver.System.WriteString("SOUR:ALAR 4\n");
             Assert.Equal(LoadingOperationState.Armed, operation.State);
             Assert.Equal(LoadingAlarmStatus.HighTemperatureWarning, operation.AlarmStatus);
 
