@@ -4,7 +4,7 @@ using Xunit;
 namespace Dorletix.DLSeries.Tests
 {
     /// <summary>
-    /// Jobs 7 to 13: loading settings and operation, and the Level A and B modes. Each runs on the
+    /// Loading settings and operation, and the Level A and B modes. Each runs on the
     /// stand-in and in simulation; Level B gets other values than Level A so that a mix-up shows.
     /// Booleans are set true, then false: the stand-in answers 0 for a header it never received.
     /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace Dorletix.DLSeries.Tests
 {
     /// <summary>
-    /// Jobs 14 to 17: digital ports, measurements, scope and histories. The stand-in answers a
+    /// Digital ports, measurements, scope and histories. The stand-in answers a
     /// query with what was last written under its header, so each test writes the data first.
     /// </summary>
     public class MeasurementTests : StandInTest

@@ -7,7 +7,7 @@ using Xunit;
 namespace Dorletix.DLSeries.Tests
 {
     /// <summary>
-    /// Jobs 1 to 4: opening and closing sessions, identity, operation settings and utility.
+    /// Opening and closing sessions, identity, operation settings and utility.
     /// </summary>
     public class SessionTests : StandInTest
     {

@@ -5,8 +5,7 @@ using Xunit;
 namespace Dorletix.DLSeries.Tests
 {
     /// <summary>
-    /// Job 18 (status and the error queue), job 19 (simulation), and the error paths that the
-    /// jobs rest on.
+    /// Status and the error queue, simulation, and the error paths that the driver rests on.
     /// </summary>
     public class StatusTests : StandInTest
     {

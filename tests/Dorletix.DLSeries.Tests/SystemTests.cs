@@ -6,7 +6,7 @@ using Xunit;
 namespace Dorletix.DLSeries.Tests
 {
     /// <summary>
-    /// Jobs 5 and 6: system settings and direct I/O.
+    /// System settings and direct I/O.
     /// </summary>
     public class SystemTests : StandInTest
     {
