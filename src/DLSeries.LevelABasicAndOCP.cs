@@ -30,7 +30,7 @@ namespace Dorletix.DLSeries
 				}
 				// Mode and hold time are found by position, not by key, so they must come first
 				// and second.
-				ArbitraryStepMode mode = (ArbitraryStepMode)ConvertStringToEnum<ArbitraryStepMode>(valueStrings[0]);
+				ArbitraryStepMode mode = ConvertStringToEnum<ArbitraryStepMode>(valueStrings[0]);
 				double holdTime;
 				if (!double.TryParse(valueStrings[1], NumberStyles.Float, CultureInfo.InvariantCulture, out holdTime)) {
 					throw ErrorService.UnexpectedResponse("Expected numeric data for hold time in arbitrary entry.");

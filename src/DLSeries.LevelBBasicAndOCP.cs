@@ -90,7 +90,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -150,7 +150,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -217,7 +217,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                     PollInstrumentErrors();
 
-                    return (bool)value;
+                    return value;
                 }
             }
         }
@@ -277,7 +277,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -336,7 +336,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -396,7 +396,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                     PollInstrumentErrors();
 
-                    return (bool)value;
+                    return value;
                 }
             }
         }
@@ -455,7 +455,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -515,7 +515,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                     PollInstrumentErrors();
 
-                    return (bool)value;
+                    return value;
                 }
             }
         }
@@ -574,7 +574,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                     PollInstrumentErrors();
 
-                    return (bool)value;
+                    return value;
                 }
             }
         }
@@ -639,7 +639,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -699,7 +699,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -769,7 +769,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%[^\n]%*t", out value);
                     PollInstrumentErrors();
 
-                    return (SweepRunMode)value;
+                    return value;
                 }
             }
         }
@@ -828,7 +828,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -887,7 +887,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -947,7 +947,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }
@@ -1007,7 +1007,7 @@ namespace Dorletix.DLSeries
                     IO.FormattedIO.Scanf("%f%*t", out value);
                     PollInstrumentErrors();
 
-                    return (double)value;
+                    return value;
                 }
             }
         }

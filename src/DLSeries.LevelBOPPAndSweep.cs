@@ -30,11 +30,11 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         // This poll runs in simulation too, so both branches end with the same
                         // call and callers see one error path in either mode.
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
@@ -45,9 +45,8 @@ namespace Dorletix.DLSeries
 					// terminator. This leaves nothing in the buffer to be misread as the reply to
 					// the next query.
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -82,17 +81,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:OPP:MIN?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -123,9 +121,9 @@ namespace Dorletix.DLSeries
                         // Enum.Parse takes the member name as text, so renaming Single in
                         // SweepRunMode breaks this default at run time, not at compile time. The
                         // name must also match the Default on the Simulation attribute.
-                        SweepRunMode val1 = GetCacheValue(out value) ? (SweepRunMode)value : ((SweepRunMode)Enum.Parse(typeof(SweepRunMode), "Single"));
+                        SweepRunMode simulatedValue = GetCacheValue(out value) ? (SweepRunMode)value : ((SweepRunMode)Enum.Parse(typeof(SweepRunMode), "Single"));
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     SweepRunMode tempResult;
@@ -133,9 +131,8 @@ namespace Dorletix.DLSeries
 					// %[^\n] reads the reply as text up to the newline before it becomes a
 					// SweepRunMode. The instrument's reply has to map to a member of that enum.
 					IO.FormattedIO.Scanf("%[^\n]%*t", out tempResult);
-					SweepRunMode tempResult1 = (SweepRunMode)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -165,17 +162,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:OPP:PER?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -203,17 +199,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:OPP:REC?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -241,17 +236,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:OPP:STAR?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -279,17 +273,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:OPP:VTR?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -317,9 +310,9 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
@@ -327,9 +320,8 @@ namespace Dorletix.DLSeries
                     // OPEN:HOLD here and SHOR:HOLD below, each cached on its own in simulation.
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:OPEN:HOLD?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -357,17 +349,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:SHOR:HOLD?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -395,9 +386,9 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
@@ -405,9 +396,8 @@ namespace Dorletix.DLSeries
                     // keyword differ.
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:SWE:TIME?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -435,17 +425,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:SWE:END?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -475,9 +464,9 @@ namespace Dorletix.DLSeries
                         object value;
                         // Current must match a SweepMode member name exactly, because Enum.Parse
                         // is called here without ignoring case.
-                        SweepMode val1 = GetCacheValue(out value) ? (SweepMode)value : ((SweepMode)Enum.Parse(typeof(SweepMode), "Current"));
+                        SweepMode simulatedValue = GetCacheValue(out value) ? (SweepMode)value : ((SweepMode)Enum.Parse(typeof(SweepMode), "Current"));
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     SweepMode tempResult;
@@ -485,9 +474,8 @@ namespace Dorletix.DLSeries
 					// The reply is read as text up to the newline and has to map to a SweepMode
 					// member.
 					IO.FormattedIO.Scanf("%[^\n]%*t", out tempResult);
-					SweepMode tempResult1 = (SweepMode)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -515,17 +503,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:SWE:STAR?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -553,17 +540,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        int val1 = GetCacheValue(out val) ? (int)val : Convert.ToInt32("0");
+                        int simulatedValue = GetCacheValue(out val) ? (int)val : Convert.ToInt32("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     int tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:SWE:STEP?\n");
 					IO.FormattedIO.Scanf("%d%*t", out tempResult);
-					int tempResult1 = (int)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -595,17 +581,16 @@ namespace Dorletix.DLSeries
                         object value;
                         // Linear must match a SweepType member name exactly, and it must stay
                         // equal to the Default on the Simulation attribute.
-                        SweepType val1 = GetCacheValue(out value) ? (SweepType)value : ((SweepType)Enum.Parse(typeof(SweepType), "Linear"));
+                        SweepType simulatedValue = GetCacheValue(out value) ? (SweepType)value : ((SweepType)Enum.Parse(typeof(SweepType), "Linear"));
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     SweepType tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:SWE:TYPE?\n");
 					IO.FormattedIO.Scanf("%[^\n]%*t", out tempResult);
-					SweepType tempResult1 = (SweepType)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -633,17 +618,16 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         object val;
-                        double val1 = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
+                        double simulatedValue = GetCacheValue(out val) ? (double)val : Convert.ToDouble("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     double tempResult;
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:TABL:HOLD?\n");
 					IO.FormattedIO.Scanf("%f%*t", out tempResult);
-					double tempResult1 = (double)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 			[MindWorks.Nimbus.NimbusCompilerModified()]
@@ -675,18 +659,17 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         // There is no cache lookup here, because no setter exists to fill one.
-                        int val1 = Convert.ToInt32("0");
+                        int simulatedValue = Convert.ToInt32("0");
                         PollInstrumentErrors();
-                        return val1;
+                        return simulatedValue;
                     }
 
                     int tempResult;
                     // The count is queried on every get. The driver keeps no count of its own.
                     IO.FormattedIO.PrintfAndFlush("SOUR:LVLB:TABL:POIN:NUM?\n");
 					IO.FormattedIO.Scanf("%d%*t", out tempResult);
-					int tempResult1 = (int)tempResult;
 					PollInstrumentErrors();
-					return (tempResult1);
+					return tempResult;
 				}
 			}
 		}

@@ -178,8 +178,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingFilter ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -289,8 +288,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingBatteryTest ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -304,8 +302,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingOperation ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -319,8 +316,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingLevelA ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -334,8 +330,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingPulseLimit ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -349,8 +344,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingSoftStart ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -364,8 +358,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesLoadingLevelB ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -435,8 +428,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesDigitalPort1 ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}
@@ -450,8 +442,7 @@ namespace Dorletix.DLSeries
 				using (AcquireLock())
 				{
 					CheckDisposed();
-					IDLSeriesDigitalPort2 ret_value = this;
-					return ret_value;
+					return this;
 				}
 			}
 		}

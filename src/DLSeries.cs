@@ -1177,7 +1177,6 @@ namespace Dorletix.DLSeries
                   // Null is rejected before the simulation check, so a null buffer raises
                   // ArgumentNullException even in simulation mode.
                   throw new ArgumentNullException("Buffer");
-                  break;
                
                // valid directional I/O
                default:
@@ -1214,7 +1213,6 @@ namespace Dorletix.DLSeries
                   // Null is rejected before the simulation check, so null data raises
                   // ArgumentNullException even in simulation mode.
                   throw new ArgumentNullException("Data");
-                  break;
                
                // valid directional I/O
                default:
