@@ -104,10 +104,10 @@ namespace Dorletix.DLSeries
 					// before any set, the Simulation default ("0" here).
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					// Flushing before the read makes sure the query has reached the instrument
 					// before waiting for its reply.
@@ -151,10 +151,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CC:VAL?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -192,10 +192,10 @@ namespace Dorletix.DLSeries
 					bool value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						bool real = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
+						bool simulatedValue = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CC:ENAB?\n" );
 					// The reply is read as text up to the newline and converted to bool. %*t then
@@ -232,10 +232,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:HOLD?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -269,10 +269,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CW:VAL?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -306,10 +306,10 @@ namespace Dorletix.DLSeries
 					bool value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						bool real = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
+						bool simulatedValue = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CW:ENAB?\n" );
 					IO.FormattedIO.Scanf( "%[^\n]%*t", out value );
@@ -343,10 +343,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CV:VAL?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -380,10 +380,10 @@ namespace Dorletix.DLSeries
 					bool value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						bool real = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
+						bool simulatedValue = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CV:ENAB?\n" );
 					IO.FormattedIO.Scanf( "%[^\n]%*t", out value );
@@ -417,10 +417,10 @@ namespace Dorletix.DLSeries
 					bool value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						bool real = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
+						bool simulatedValue = (GetCacheValue( out valueObject ) ? (bool) valueObject : Convert.ToBoolean( "True" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:BAS:CR:ENAB?\n" );
 					IO.FormattedIO.Scanf( "%[^\n]%*t", out value );
@@ -458,10 +458,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:OCP:END?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -495,10 +495,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:OCP:MIN?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -536,10 +536,10 @@ namespace Dorletix.DLSeries
 					SweepRunMode value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						SweepRunMode real = (GetCacheValue( out valueObject ) ? (SweepRunMode) valueObject : (SweepRunMode) Enum.Parse( typeof(SweepRunMode), "Single" ));
+						SweepRunMode simulatedValue = (GetCacheValue( out valueObject ) ? (SweepRunMode) valueObject : (SweepRunMode) Enum.Parse( typeof(SweepRunMode), "Single" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:OCP:MOD?\n" );
 					// The reply is read as text up to the newline and converted to SweepRunMode.
@@ -575,10 +575,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:OCP:PER?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );
@@ -612,10 +612,10 @@ namespace Dorletix.DLSeries
 					double value;
 					if ( Session.InitOptions.SimulationEnabled ) {
 						object valueObject;
-						double real = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
+						double simulatedValue = (GetCacheValue( out valueObject ) ? (double) valueObject : Convert.ToDouble( "0" ));
 						
 						PollInstrumentErrors();
-						return real;
+						return simulatedValue;
 					}
 					IO.FormattedIO.PrintfAndFlush( "SOUR:LVLA:OCP:REC?\n" );
 					IO.FormattedIO.Scanf( "%f%*t", out value );

@@ -787,18 +787,18 @@ namespace Dorletix.DLSeries
                 else
                 {
                     IO.FormattedIO.PrintfAndFlush("MEAS:SYNC:PULS? %s\n", loadingLevel);
-		    double energy;
-                    double time;
-                    double peakCurrent;
-                    double dutyCycle;
-                    double crestFactor;
-                    // Five comma-separated numbers in a fixed order: energy, time, peak current,
-                    // duty cycle, crest factor. All are doubles, so reordering the out arguments
+		    double voltage;
+                    double current;
+                    double power;
+                    double conductance;
+                    double resistance;
+                    // Five comma-separated numbers in a fixed order: voltage, current, power,
+                    // conductance, resistance. All are doubles, so reordering the out arguments
                     // would swap fields without any error.
-                    IO.FormattedIO.Scanf("%f,%f,%f,%f,%f%*t", out energy, out time, out peakCurrent, out dutyCycle, out crestFactor);
+                    IO.FormattedIO.Scanf("%f,%f,%f,%f,%f%*t", out voltage, out current, out power, out conductance, out resistance);
 
                     PollInstrumentErrors();
-                    return new SynchronousPulseMeasurementResult(energy, time, peakCurrent, dutyCycle, crestFactor);
+                    return new SynchronousPulseMeasurementResult(voltage, current, power, conductance, resistance);
                 }
             }
         }
@@ -871,18 +871,18 @@ namespace Dorletix.DLSeries
                 else
                 {
                     IO.FormattedIO.PrintfAndFlush("MEAS:OCP? %s\n", loadingLevel);
-		    System.Boolean voltageTripPoint;
-                    string currentTripPointText;
-                    double efficiency;
+		    System.Boolean dataAvailable;
+                    string completedText;
+                    double highestCurrent;
                     // The first field is scanned up to the comma into the bool. The second is kept
                     // as text because only a field that is exactly "1" after Trim counts as
-                    // tripped: "...,1 ,87.5" gives currentTripPoint true, while "1.0" or "ON" give
-                    // false. The third field is efficiency.
-                    IO.FormattedIO.Scanf("%[^,],%[^,],%f%*t", out voltageTripPoint, out currentTripPointText, out efficiency);
-					var currentTripPoint =  currentTripPointText.Trim() == "1";
+                    // completed: "...,1 ,87.5" gives completed true, while "1.0" or "ON" give
+                    // false. The third field is the highest current.
+                    IO.FormattedIO.Scanf("%[^,],%[^,],%f%*t", out dataAvailable, out completedText, out highestCurrent);
+					var completed =  completedText.Trim() == "1";
 					
                     PollInstrumentErrors();
-                    return new OCPTestResult(voltageTripPoint, currentTripPoint, efficiency);
+                    return new OCPTestResult(dataAvailable, completed, highestCurrent);
                 }
             }
         }
@@ -902,15 +902,15 @@ namespace Dorletix.DLSeries
                 else
                 {
                     IO.FormattedIO.PrintfAndFlush("MEAS:OPP? %s\n", loadingLevel);
-                    bool voltageTripPoint;
-					string currentTripPointText;
-                    double efficiency;
+                    bool dataAvailable;
+					string completedText;
+                    double highestPower;
                     // Same reply layout and the same "1" rule as the over-current query.
-                    IO.FormattedIO.Scanf("%[^,],%[^,],%f%*t", out voltageTripPoint, out currentTripPointText, out efficiency);
-					var currentTripPoint =  currentTripPointText.Trim() == "1";
+                    IO.FormattedIO.Scanf("%[^,],%[^,],%f%*t", out dataAvailable, out completedText, out highestPower);
+					var completed =  completedText.Trim() == "1";
 					
                     PollInstrumentErrors();
-                    return new OPPTestResult(voltageTripPoint, currentTripPoint, efficiency);
+                    return new OPPTestResult(dataAvailable, completed, highestPower);
                 }
             }
         }

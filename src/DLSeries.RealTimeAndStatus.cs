@@ -304,17 +304,17 @@ namespace Dorletix.DLSeries
                 }
 
                 this.IO.FormattedIO.PrintfAndFlush("MEAS:REAL?\n");
-                double responseValue1;
-                double responseValue2;
-                double responseValue3;
-                double responseValue4;
-                double responseValue5;
+                double voltage;
+                double current;
+                double power;
+                double conductance;
+                double resistance;
                 // The five numbers are passed to the constructor in reply order, so the
                 // constructor's parameter order must match the order the instrument sends them.
-                this.IO.FormattedIO.Scanf("%f,%f,%f,%f,%f%*t", out responseValue1, out responseValue2, out responseValue3, out responseValue4, out responseValue5);
-                var result2 = new RealTimeMeasurementResult(responseValue1, responseValue2, responseValue3, responseValue4, responseValue5);
+                this.IO.FormattedIO.Scanf("%f,%f,%f,%f,%f%*t", out voltage, out current, out power, out conductance, out resistance);
+                var measurement = new RealTimeMeasurementResult(voltage, current, power, conductance, resistance);
                 this.PollInstrumentErrors();
-                return result2;
+                return measurement;
             }
         }
 
@@ -553,9 +553,9 @@ namespace Dorletix.DLSeries
                     // The integer reply is cast straight to the flags enum, so bits with no named
                     // member are kept as raw bits rather than rejected. Simulation always reports
                     // None.
-                    var result2 = (StandardEventStatusFlags)this.IO.FormattedIO.ReadLineInt64();
+                    var flags = (StandardEventStatusFlags)this.IO.FormattedIO.ReadLineInt64();
                     this.PollInstrumentErrors();
-                    return result2;
+                    return flags;
                 }
             }
         }
@@ -634,9 +634,9 @@ namespace Dorletix.DLSeries
                     this.IO.FormattedIO.PrintfAndFlush("*STB?\n");
                     // This is handled like the standard event register: the raw *STB? value
                     // becomes StatusByteFlags bit for bit.
-                    var result2 = (StatusByteFlags)this.IO.FormattedIO.ReadLineInt64();
+                    var flags = (StatusByteFlags)this.IO.FormattedIO.ReadLineInt64();
                     this.PollInstrumentErrors();
-                    return result2;
+                    return flags;
                 }
             }
         }
@@ -945,9 +945,9 @@ namespace Dorletix.DLSeries
                 }
 
                 // ToArray copies the sequence, so the caller gets its own array.
-                var result2 = this.QueryArbitraryEntriesCore(LoadingLevel.LevelB).ToArray();
+                var entries = this.QueryArbitraryEntriesCore(LoadingLevel.LevelB).ToArray();
                 this.PollInstrumentErrors();
-                return result2;
+                return entries;
             }
         }
     }

@@ -813,24 +813,24 @@ namespace Dorletix.DLSeries
                 foreach (var entry in entries)
                 {
                     var values = entry.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                    // Each entry is read as time, voltage, current, in that order. For example,
-                    // "0.5,12.0,1.5;1.0,12.1,1.4" gives two entries.
+                    // Each entry is read as maximum, average, minimum, in that order. For example,
+                    // "12.5,12.0,11.5;2.0,1.5,1.0" gives two entries.
                     if (values.Length != 3)
                     {
                         throw ErrorService.UnexpectedResponse("Expected history data to be in sets of three values.");
                     }
 
-                    double time;
-                    double voltage;
-                    double current;
-                    if (!double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out time) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !Double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
+                    double maximum;
+                    double average;
+                    double minimum;
+                    if (!double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out maximum) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out average) || !Double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out minimum))
                     {
                         // Throwing here skips PollInstrumentErrors, and entries already parsed are
                         // discarded.
                         throw ErrorService.UnexpectedResponse("Non-numeric response in history data.");
                     }
 
-                    results.Add(new HistoryDataEntry(time, voltage, current));
+                    results.Add(new HistoryDataEntry(maximum, average, minimum));
                 }
 
                 PollInstrumentErrors();
@@ -870,15 +870,15 @@ namespace Dorletix.DLSeries
                         throw ErrorService.UnexpectedResponse("Expected history data to be in sets of three values.");
                     }
 
-                    double time;
-                    double voltage;
-                    double current;
-                    if (!double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out time) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out voltage) || !Double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out current))
+                    double maximum;
+                    double average;
+                    double minimum;
+                    if (!double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out maximum) || !Double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out average) || !Double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out minimum))
                     {
                         throw ErrorService.UnexpectedResponse("Non-numeric response in history data.");
                     }
 
-                    results.Add(new HistoryDataEntry(time, voltage, current));
+                    results.Add(new HistoryDataEntry(maximum, average, minimum));
                 }
 
                 PollInstrumentErrors();
