@@ -72,12 +72,12 @@ namespace Dorletix.DLSeries
       
       /// <summary>
       /// This constructor opens the session without a multi-process lock and with an empty access
-      /// key. The three numeric arguments are the same values the lock overload passes.
+      /// key. The three timeout arguments are the same values the lock overload passes.
       /// </summary>
       public DLSeries(string resourceName, bool idQuery, bool reset, string options)
       {
          // initialize the driver without a lock
-         this.Initialize(resourceName, idQuery, reset, options, LockType.None, string.Empty, 2000, 2000, 5000);
+         this.Initialize(resourceName, idQuery, reset, options, LockType.None, string.Empty, IOConstants.DefaultTimeout, IOConstants.DefaultTimeout, 5000);
       }
       
       /// <summary>
@@ -87,7 +87,7 @@ namespace Dorletix.DLSeries
       public DLSeries(string resourceName, bool idQuery, bool reset, LockType lockType, string accessKey, string options)
       {
          // initialize the driver with the requested lock
-         this.Initialize(resourceName, idQuery, reset, options, lockType, accessKey, 2000, 2000, 5000);
+         this.Initialize(resourceName, idQuery, reset, options, lockType, accessKey, IOConstants.DefaultTimeout, IOConstants.DefaultTimeout, 5000);
       }
       
       //===========================================================================
