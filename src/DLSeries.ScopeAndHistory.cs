@@ -132,11 +132,11 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         double simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
                         // In LastValue simulation this returns the last value set, or 0 before any
                         // set. The cast only works because the setter caches a boxed double.
-                        simulationResult = useLastQueried ? (double)lastQueriedValue : Convert.ToDouble("0");
+                        simulationResult = useLastSet ? (double)lastSetValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
@@ -189,9 +189,9 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         double simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
-                        simulationResult = useLastQueried ? (double)lastQueriedValue : Convert.ToDouble("0");
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
+                        simulationResult = useLastSet ? (double)lastSetValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
@@ -390,9 +390,9 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         double simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
-                        simulationResult = useLastQueried ? (double)lastQueriedValue : Convert.ToDouble("0");
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
+                        simulationResult = useLastSet ? (double)lastSetValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
@@ -442,9 +442,9 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         double simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
-                        simulationResult = useLastQueried ? (double)lastQueriedValue : Convert.ToDouble("0");
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
+                        simulationResult = useLastSet ? (double)lastSetValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
@@ -494,11 +494,11 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         int simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
                         // Unboxing needs the cached object to be an int, which the setter below
                         // stores.
-                        simulationResult = useLastQueried ? (int)lastQueriedValue : Convert.ToInt32("0");
+                        simulationResult = useLastSet ? (int)lastSetValue : Convert.ToInt32("0");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
@@ -549,9 +549,9 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         double simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
-                        simulationResult = useLastQueried ? (double)lastQueriedValue : Convert.ToDouble("0");
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
+                        simulationResult = useLastSet ? (double)lastSetValue : Convert.ToDouble("0");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
@@ -601,10 +601,10 @@ namespace Dorletix.DLSeries
                     if (Session.InitOptions.SimulationEnabled)
                     {
                         ScopeTriggerMode simulationResult;
-                        object lastQueriedValue;
-                        var useLastQueried = GetCacheValue(out lastQueriedValue);
+                        object lastSetValue;
+                        var useLastSet = GetCacheValue(out lastSetValue);
                         // Before any set, simulation returns ScopeTriggerMode.None.
-                        simulationResult = useLastQueried ? (ScopeTriggerMode)lastQueriedValue : (ScopeTriggerMode)Enum.Parse(typeof(ScopeTriggerMode), "None");
+                        simulationResult = useLastSet ? (ScopeTriggerMode)lastSetValue : (ScopeTriggerMode)Enum.Parse(typeof(ScopeTriggerMode), "None");
                         PollInstrumentErrors();
                         return simulationResult;
                     }
